@@ -34,6 +34,7 @@ namespace Zentevo.Tests {
 		public void DirectoryBuildsBackslashPathsAndAddresses() {
 			Assert.Equal("\\a\\b\\c", Zentevo.IO.Directory.ChangeTo("/a//b", "c"));
 			Assert.Equal("\\a", Zentevo.IO.Directory.ChangeTo("\\a\\b", ".."));
+			Assert.Equal("\\a", Zentevo.IO.Directory.ChangeTo("\\a\\b\\", ".."));
 			Assert.Equal("\\", Zentevo.IO.Directory.ChangeTo("\\a", ".."));
 			Assert.Equal("\\a\\b", Zentevo.IO.Directory.AdjustPath("a//b/"));
 			Assert.Equal("http://host/dir/", Zentevo.IO.Directory.Combine("http:/", "host", "\\dir"));

@@ -8,9 +8,9 @@ namespace Zentevo.IO {
 		}
 
 		public static string ChangeTo(string currentDirectory, string changeToDirectory) {
-			// Both slash kinds split; empty parts from doubled or leading separators are dropped
-			// below.
-			string[] currentDirectoryParts     = currentDirectory.Split('\\', '/');
+			// Both slash kinds split; trailing separators are trimmed first, so ".." drops the last
+			// named part, and empty parts from doubled or leading separators are dropped below.
+			string[] currentDirectoryParts     = currentDirectory.TrimEnd('\\', '/').Split('\\', '/');
 			string result                      = string.Empty;
 
 			if (changeToDirectory == "..") {
