@@ -12,7 +12,7 @@ namespace Zentevo.Windows.Forms {
 		private readonly InitializeFunction _initFunction;
 		private Timer _initializeTimer;
 		private int _initializeTimerCounter;
-		private bool _initalizeCompleted;
+		private bool _initializeCompleted;
 
 		public InitializeTool(InitializeFunction initFunction) {
 			_initFunction       = initFunction;
@@ -25,7 +25,7 @@ namespace Zentevo.Windows.Forms {
 
 		public bool Completed {
 			get {
-				return _initalizeCompleted;
+				return _initializeCompleted;
 			}
 		}
 
@@ -45,7 +45,7 @@ namespace Zentevo.Windows.Forms {
 
 			// Set only when the function returns; an exception leaves Completed false and the
 			// timer alive.
-			_initalizeCompleted = true;
+			_initializeCompleted = true;
 
 			_initializeTimer.Dispose();
 			_initializeTimer = null;
