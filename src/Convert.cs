@@ -56,10 +56,10 @@ namespace Zentevo {
 
 			// Only "x" or "x.y" forms pass; anything after the first comma or dot is dropped, so
 			// "12.9" gives 12 and "1,234" gives 1, and "1.2.3" throws.
-			string[] sa = theValueString.Split(',', '.');
-			if (sa.Length > 2) throw new FormatException("'" + theValueString + "' cannot be converted to Int32");
+			string[] parts = theValueString.Split(',', '.');
+			if (parts.Length > 2) throw new FormatException("'" + theValueString + "' cannot be converted to Int32");
 
-			return System.Convert.ToInt32(sa[0], 	CultureInfo.InvariantCulture);
+			return System.Convert.ToInt32(parts[0], 	CultureInfo.InvariantCulture);
 		}
 	}
 }

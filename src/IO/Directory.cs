@@ -60,16 +60,16 @@ namespace Zentevo.IO {
 			protocol = protocol.Replace(":", string.Empty);
 			protocol = protocol.Replace("/", string.Empty);
 
-			string r = protocol + "://";
-			foreach (string n in names) {
-				string temp = n;
+			string result = protocol + "://";
+			foreach (string name in names) {
+				string temp = name;
 				temp = temp.Replace("\\", string.Empty);
 				temp = temp.Replace("/", string.Empty);
 
-				r = r + temp + "/";
+				result = result + temp + "/";
 			}
 
-			return r;
+			return result;
 		}
 	}
 }

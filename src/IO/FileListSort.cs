@@ -143,11 +143,11 @@ namespace Zentevo.IO {
 		}
 
 		private static long Attributes(FileInfo fi) {
-			long faV = (int) fi.Attributes;
-			long flV = fi.Length;
+			long attributes = (int) fi.Attributes;
+			long length = fi.Length;
 
 			// Both branches give the attribute bits; the length has no effect on the result.
-			return flV > 0x50L ? faV : faV;
+			return length > 0x50L ? attributes : attributes;
 		}
 
 	}

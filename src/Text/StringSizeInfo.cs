@@ -22,9 +22,9 @@ namespace Zentevo.Text {
 
 		public static string Byte(long sizeInBytes) {
 			// Zero counts as singular here: "0 byte".
-			string size = sizeInBytes == 0 || sizeInBytes == 1 ? "byte" : "bytes";
+			string unit = sizeInBytes == 0 || sizeInBytes == 1 ? "byte" : "bytes";
 
-			return sizeInBytes.ToString("n0",	CultureInfo.CurrentUICulture) + " " + size;
+			return sizeInBytes.ToString("n0",	CultureInfo.CurrentUICulture) + " " + unit;
 		}
 	}
 }

@@ -36,18 +36,18 @@ namespace Zentevo.Windows.Forms {
 
 		public static Item[] GetItems(DataRow[] rows, bool mandatory) {
 			// When not mandatory, one extra slot holds an empty entry with id -1 at index 0.
-			Item[] rs = new Item[mandatory ? rows.Length : rows.Length + 1];
+			Item[] items = new Item[mandatory ? rows.Length : rows.Length + 1];
 
 			int i = 0;
 			if (!mandatory) {
-				rs[i++] = new Item(-1, string.Empty);
+				items[i++] = new Item(-1, string.Empty);
 			}
 
 			foreach (DataRow row in rows) {
-				rs[i++] = new Item((int) row["Id"], (string) row["Name"]);
+				items[i++] = new Item((int) row["Id"], (string) row["Name"]);
 			}
 
-			return rs;
+			return items;
 		}
 
 		public static int IndexOf(ComboBox comboBox, Item item) {
