@@ -12,12 +12,9 @@ namespace Zentevo {
 		private readonly string _versionSpecial   = "";
 
 		protected LibraryInfoBase() {
-			Assembly a = Assembly.GetExecutingAssembly();
-
-			string n = a.FullName;
 			// The assembly full name is "Name, Version=x, ..."; the second comma field gives the
 			// runtime version and replaces the default above.
-			_version = n.Split(',')[1].Replace("Version=" , string.Empty).Trim();
+			_version = Assembly.GetExecutingAssembly().FullName.Split(',')[1].Replace("Version=" , string.Empty).Trim();
 		}
 
 		public string ProductVersion {

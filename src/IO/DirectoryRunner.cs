@@ -49,8 +49,7 @@ namespace Zentevo.IO {
 			foreach (string directory in subdirectories) {
 				// Each subfolder gets a new runner with the same settings, so recursion depth
 				// follows folder depth.
-				DirectoryRunner dr = new DirectoryRunner(directory, _patterns, _fileRunner, _ignoreHiddenDirectories, _ignoreHiddenFiles);
-				dr.RunFiles();
+				new DirectoryRunner(directory, _patterns, _fileRunner, _ignoreHiddenDirectories, _ignoreHiddenFiles).RunFiles();
 			}
 		}
 	}
